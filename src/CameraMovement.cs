@@ -20,9 +20,9 @@ public partial class CameraMovement : MonoBehaviour
         // and -140.
         zoomAmount += Input.GetAxis("Mouse ScrollWheel") * 5f;
         zoomAmount = Mathf.Clamp(zoomAmount, -300f, -140f);
-        // Each velocity component is clamped to 0..150, so the camera leads only rightward and
-        // upward motion.
-        Vector3 addVel = new Vector3(Mathf.Clamp(rigid.velocity.x, 0f, 150f), Mathf.Clamp(rigid.velocity.y, 0f, 150f), 0f);
+        // Each velocity component is clamped to -150..150, so the camera leads motion in any
+        // direction.
+        Vector3 addVel = new Vector3(Mathf.Clamp(rigid.velocity.x, -150f, 150f), Mathf.Clamp(rigid.velocity.y, -150f, 150f), 0f);
         // Resets z to zero before the lead offset is added; z is restored from zoomAmount below.
         transform.position = new Vector2(player.transform.position.x, player.transform.position.y);
         transform.position += addVel / 50;

@@ -58,12 +58,12 @@ public class JobTests
     }
 
     [Fact]
-    public void CameraLeadsTheRocketAndZoomsWithinBounds()
+    public void CameraLeadsTheRocketAnyWayAndZoomsWithinBounds()
     {
         Example.Build();
-        Rigid.velocity = new Vector2(100f, 200f);
+        Rigid.velocity = new Vector2(-100f, 200f);
         Frame("Mouse ScrollWheel", 1f);
-        Assert.Equal((2f, 3f, -145f), (CameraPosition.x, CameraPosition.y, CameraPosition.z));
+        Assert.Equal((-2f, 3f, -145f), (CameraPosition.x, CameraPosition.y, CameraPosition.z));
         Frame("Mouse ScrollWheel", 2f);
         Assert.Equal(-140f, CameraPosition.z);
         Frame("Mouse ScrollWheel", -40f);
