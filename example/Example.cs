@@ -35,6 +35,7 @@ public static class Example
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         GameObject.live.Clear();
+        started.Clear();
         var star = new GameObject("StarParticleObject");
         star.AddComponent<StarParticle>();
         GameObject.live.Remove(star);
