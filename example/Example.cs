@@ -58,7 +58,8 @@ public static class Example
         new GameObject("Stars").AddComponent<StarSpawner>();
     }
 
-    // Start on each new behaviour (stars made meanwhile too), Update on each, one physics step.
+    // Start on each new behaviour (stars made meanwhile too), Update on each, then twice
+    // FixedUpdate on each and a physics step.
     public static void Frame()
     {
         List<MonoBehaviour> fresh;
@@ -67,7 +68,11 @@ public static class Example
             fresh.ForEach(b => Call(b, "Start"));
         }
         Behaviours().ForEach(b => Call(b, "Update"));
-        Physics2D.Simulate(Time.deltaTime);
+        for (int step = 0; step < 2; step++)
+        {
+            Behaviours().ForEach(b => Call(b, "FixedUpdate"));
+            Physics2D.Simulate(Time.deltaTime);
+        }
     }
 
     static List<MonoBehaviour> Behaviours() => GameObject.live.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();

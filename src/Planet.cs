@@ -11,8 +11,8 @@ public partial class Planet : MonoBehaviour
         player = GameObject.Find("Player");
     }
 	
-	// Update is called once per frame
-	void Update ()
+	// FixedUpdate is called once per physics step
+	void FixedUpdate ()
     {
         // Points from the player toward this planet.
         Vector2 distVector = new Vector2(transform.position.x - player.transform.position.x, transform.position.y - player.transform.position.y);

@@ -13,8 +13,8 @@ public partial class PlayerMovement : MonoBehaviour
 
     }
 	
-	// Update is called once per frame
-	void Update ()
+	// FixedUpdate is called once per physics step
+	void FixedUpdate ()
     {
         // Throttle may be negative, which pushes opposite the rocket's up direction.
         rigid.AddForce(transform.up * rocketForce * Input.GetAxis("Throttle"));

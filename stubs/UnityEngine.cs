@@ -35,7 +35,8 @@ public static class Mathf
     public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
 }
 
-public static class Time { public static readonly float deltaTime = 1f / 60f; }
+// Read in FixedUpdate, deltaTime is the physics step.
+public static class Time { public static readonly float deltaTime = 0.02f; }
 
 public static class Random
 {

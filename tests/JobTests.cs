@@ -24,7 +24,7 @@ public class JobTests
     {
         Example.Build();
         Frame("Throttle", 1f);
-        Assert.Equal((0f, 10f * Time.deltaTime), (Rigid.velocity.x, Rigid.velocity.y));
+        Assert.Equal((0f, 10f * 2f * Time.deltaTime), (Rigid.velocity.x, Rigid.velocity.y));
         var fire = Player.GetComponent<ParticleSystem>();
         Assert.Equal((100f, 0.2f), (fire.emissionRate, fire.startSize));
     }
@@ -34,7 +34,7 @@ public class JobTests
     {
         Example.Build();
         Frame("Horizontal", 1f);
-        Assert.Equal(Time.deltaTime * Time.deltaTime, Player.transform.up.x, 6);
+        Assert.Equal(3f * Time.deltaTime * Time.deltaTime, Player.transform.up.x, 6);
     }
 
     [Fact]
@@ -42,7 +42,6 @@ public class JobTests
     {
         Example.Build();
         Rigid.drag = 4.99f;
-        Frame("Dampen", 1f);
         Frame("Dampen", 1f);
         Assert.Equal(4.99f + 2f * Time.deltaTime, Rigid.drag, 5);
         Frame();
@@ -54,7 +53,8 @@ public class JobTests
     {
         Example.Build("100,0", "0,-30");
         Frame();
-        Assert.Equal((Time.deltaTime, -Time.deltaTime), (Rigid.velocity.x, Rigid.velocity.y));
+        Assert.Equal(2f * Time.deltaTime, Rigid.velocity.x, 5);
+        Assert.Equal(-2f * Time.deltaTime, Rigid.velocity.y, 5);
     }
 
     [Fact]
