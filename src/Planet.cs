@@ -18,6 +18,6 @@ public partial class Planet : MonoBehaviour
         Vector2 distVector = new Vector2(transform.position.x - player.transform.position.x, transform.position.y - player.transform.position.y);
         // Adds a force of magnitude one toward the planet regardless of distance; mass is not used
         // here.
-        player.GetComponent<Rigidbody2D>().AddForce((new Vector2(distVector.x, distVector.y) / distVector.magnitude));
+        player.GetComponent<Rigidbody2D>().AddForce(distVector / distVector.magnitude);
     }
 }

@@ -39,7 +39,7 @@ public partial class ProjectilePath : MonoBehaviour
             {
                 Vector2 distVector = new Vector2(planets[i].transform.position.x - tempPos.x, planets[i].transform.position.y - tempPos.y);
                 // Mirrors the unit pull applied in Planet, one unit per planet per step.
-                vel += (new Vector2(distVector.x, distVector.y) / distVector.magnitude);
+                vel += distVector / distVector.magnitude;
             }
             // One step moves by the whole velocity, so dot spacing grows with speed.
             tempPos += vel;
