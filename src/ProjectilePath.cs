@@ -2,8 +2,6 @@ using UnityEngine;
 
 public partial class ProjectilePath : MonoBehaviour
 {
-    public ProjectilePath() {
-    }
 	// Use this for initialization
 	void Start ()
     {
