@@ -4,8 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, through the example's scene; one class, so that they run one at a time.
-public class JobTests
+// One test a behaviour, through the example's scene; one class, so that they run one at a time.
+public class GameTests
 {
     static GameObject Player => GameObject.Find("Player");
     static Rigidbody2D Rigid => Player.GetComponent<Rigidbody2D>();
